@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System;
 
-public class GameData : MonoBehaviour {
+public partial class GameData : MonoBehaviour {
 
     public System.Collections.ArrayList upCards = new System.Collections.ArrayList();
     public System.Collections.ArrayList originCards = new System.Collections.ArrayList();
@@ -49,23 +49,5 @@ public class GameData : MonoBehaviour {
     void Update()
     {
 
-    }
-
-    /// <summary>
-    /// Returns session fields to defaults; upCards, originCards, authenticated and startGameTime
-    /// keep their values.
-    /// </summary>
-    public void Restart()
-    {
-        currentLevel = 1;
-        gameType = string.Empty;
-        multiKill = 0;
-        playedTime = 0f;
-        difficult = 3;
-        firstBlood = true;
-        chosenHero = string.Empty;
-        chosenCardHeroName = string.Empty;
-        chosenCard = null;
-        result = 0f;
     }
 }
