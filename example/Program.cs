@@ -2,6 +2,7 @@
 // takes typed commands from standard input and prints the screen whenever it changes.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using UnityEngine;
@@ -67,14 +68,15 @@ public static class Program
     {
         string[] words = command.Split(new[] { ' ' }, 2);
         string argument = words.Length > 1 ? words[1] : string.Empty;
+        List<GameObject> cards = Levels.Shown();
         int number;
         if (words[0] == "click" && Player.Click(argument))
         {
             return now;
         }
-        if (words[0] == "tap" && int.TryParse(argument, out number) && number >= 1 && number <= Levels.Shown().Count)
+        if (words[0] == "tap" && int.TryParse(argument, out number) && number >= 1 && number <= cards.Count)
         {
-            Player.Tap(Levels.Shown()[number - 1].transform.position);
+            Player.Tap(cards[number - 1].transform.position);
             return now;
         }
         if (words[0] == "tap" && GameObject.Find(argument) != null)
