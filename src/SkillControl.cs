@@ -42,7 +42,7 @@ public class SkillControl : MonoBehaviour {
             transform.rotation.x,
             transform.rotation.y, 
             transform.rotation.z, 
-            0);
+            transform.rotation.w);
     }
 
     void Update()
@@ -102,7 +102,7 @@ public class SkillControl : MonoBehaviour {
             0,
             0,
             0,
-            0);
+            1);
     }
 
     public void GoBack()

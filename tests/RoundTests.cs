@@ -44,6 +44,7 @@ public class RoundTests
         {
             Assert.True(card.Key.transform.position == card.Value);
             Assert.Equal(0, card.Key.transform.rotation.y);
+            Assert.Equal(1, card.Key.transform.rotation.w);
             Assert.Equal(SkillControl.UP_CARD, card.Key.tag);
         }
     }
