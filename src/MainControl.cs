@@ -183,8 +183,8 @@ public class MainControl : MonoBehaviour {
     {
         // Won when every collected card is tagged HideCard; result is seconds since the play
         // button, e.g. 42.5.
-        int cardHided = GameObject.FindGameObjectsWithTag("HideCard").GetLength(0);
-        if (cardHided == originCards.Count)
+        int hiddenCount = GameObject.FindGameObjectsWithTag("HideCard").GetLength(0);
+        if (hiddenCount == originCards.Count)
         {
             result = (DateTime.Now - startGameTime).TotalSeconds;
             return true;
@@ -247,7 +247,7 @@ public class MainControl : MonoBehaviour {
                 }
             }
 
-            if(CheckCompeteTurn())
+            if(CheckCompleteTurn())
             {
                 HideCompletedCards();
                 delayTime = HIDE_DELAY;
@@ -263,7 +263,7 @@ public class MainControl : MonoBehaviour {
     /// A set is complete once more than difficultLevel matching cards are up; with 3 that is four
     /// cards.
     /// </summary>
-    bool CheckCompeteTurn()
+    bool CheckCompleteTurn()
     {
         if (upCards.Count > difficultLevel)
         {

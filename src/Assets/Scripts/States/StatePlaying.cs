@@ -49,8 +49,8 @@ namespace Assets.Scripts.States
         /// </summary>
         private bool CheckWin()
         {
-            int lenghtCountHide = GameObject.FindGameObjectsWithTag("HideCard").GetLength(0);
-            if (lenghtCountHide ==  gameData.originCards.Count)
+            int hiddenCount = GameObject.FindGameObjectsWithTag("HideCard").GetLength(0);
+            if (hiddenCount ==  gameData.originCards.Count)
             {
                 gameData.result += (System.DateTime.Now - gameData.startGameTime).TotalSeconds;
                 stateRef.SwitchState(new StateWin(stateRef));
@@ -132,7 +132,7 @@ namespace Assets.Scripts.States
                     }
                     // Example: with difficult 1 a set completes on the second matching card, since
                     // 2 > 1.
-                    if (CheckCompeteTurn())
+                    if (CheckCompleteTurn())
                     {
                         gameData.multiKill++;
                         playKillEffect();
@@ -186,7 +186,7 @@ namespace Assets.Scripts.States
         /// <summary>
         /// True only when more than difficult cards are up and every one has chosenHero.
         /// </summary>
-        private bool CheckCompeteTurn()
+        private bool CheckCompleteTurn()
         {
             if (gameData.upCards.Count > gameData.difficult)
             {
