@@ -26,11 +26,9 @@ public class GP : MonoBehaviour {
             PlayGamesPlatform.Activate();
             ((PlayGamesPlatform)Social.Active).SetDefaultLeaderboardForUI("LEADERBOARD_ID_PLACEHOLDER");
 
-            bool mAuthenticating = true;
             Social.localUser.Authenticate((bool success) =>
             {
                 // handle success or failure
-                mAuthenticating = false;
                 if (success)
                 {
                     Social.ShowLeaderboardUI();

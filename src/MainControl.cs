@@ -127,16 +127,12 @@ public class MainControl : MonoBehaviour {
 
     void Shuffle()
     {
-        Vector3 temp = Vector3.zero;
-        
-
         // All cards go face down before their positions are swapped.
         foreach (GameObject g in originCards)
         {
             g.SendMessage("TurnDown");
         }
 
-        int count = 0;
         // Ten random swaps; both picks can be the same card, which leaves it in place.
         for (int i = 0; i < 10; i++)
         {
@@ -153,9 +149,7 @@ public class MainControl : MonoBehaviour {
     /// </summary>
     void SwapPos(GameObject go1, GameObject go2)
     {
-        Vector3 temp = Vector3.zero;
-        
-        temp = go1.transform.GetComponent<SkillControl>().ShufflePos;
+        Vector3 temp = go1.GetComponent<SkillControl>().ShufflePos;
         print("go1 " + temp);
         go1.GetComponent<SkillControl>().ShufflePos = go2.GetComponent<SkillControl>().ShufflePos;
         print("go1 shuffle" + go1.GetComponent<SkillControl>().ShufflePos);
@@ -324,9 +318,7 @@ public class MainControl : MonoBehaviour {
         
         if (Input.GetMouseButtonDown(0) || Input.touchCount > 0)
         {
-            Vector2 rayPos = Vector2.zero;
-
-            rayPos = Input.mousePosition;
+            Vector2 rayPos = Input.mousePosition;
             if (Input.touchCount > 0)
             {
                 Touch touch = Input.GetTouch(0);

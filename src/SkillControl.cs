@@ -132,7 +132,7 @@ public class SkillControl : MonoBehaviour {
     /// </summary>
     public string GetHeroName()
     {
-        string s = GetComponent<SpriteRenderer>().sprite.name.Split('_').GetValue(0).ToString();
+        string s = GetComponent<SpriteRenderer>().sprite.name.Split('_')[0];
         print(s);
         return s;
     }

@@ -38,13 +38,11 @@ public class StateManager : MonoBehaviour
         // Activate the Google Play Games platform
         PlayGamesPlatform.Activate();
         ((PlayGamesPlatform)Social.Active).SetDefaultLeaderboardForUI("YOUR_LEADERBOARD_ID");
-        bool mAuthenticating = true;
         // The callback runs later; authenticated stays false until sign-in succeeds, which keeps
         // the rank button hidden in StateWin.
         Social.localUser.Authenticate((bool success) =>
         {
             // handle success or failure
-            mAuthenticating = false;
             if (success)
             {
                 gameDataRef.authenticated = true;

@@ -72,9 +72,7 @@ namespace Assets.Scripts.States
             // Continues only on a mouse press this frame or while a finger is down.
             if (Input.GetMouseButtonDown(0) == false && Input.touchCount <= 0)
                 return;
-            Vector2 screenPos = Vector2.zero;
-
-            screenPos = Input.mousePosition;
+            Vector2 screenPos = Input.mousePosition;
 
             // A touch replaces the mouse position, and only the frame it begins counts, so a held
             // finger selects once.

@@ -32,7 +32,6 @@ namespace Assets.Scripts.States
         /// </summary>
         private void Shuffle()
         {
-            Vector3 temp = Vector3.zero;
             //reset all card
             if (gameData == null)
             {
@@ -47,7 +46,6 @@ namespace Assets.Scripts.States
                     card.SendMessage("TurnDown");
                 }
             }
-            int count = 0;
             for (int i = 0; i < 10; i++)
             {
                 SwapPos(
@@ -63,8 +61,7 @@ namespace Assets.Scripts.States
         /// </summary>
         private void SwapPos(GameObject go1, GameObject go2)
         {
-            Vector3 temp = Vector3.zero;
-            temp = go1.transform.GetComponent<SkillControl>().ShufflePos;
+            Vector3 temp = go1.GetComponent<SkillControl>().ShufflePos;
             go1.GetComponent<SkillControl>().ShufflePos = go2.GetComponent<SkillControl>().ShufflePos;
             go2.GetComponent<SkillControl>().ShufflePos = temp;
             go1.SendMessage("StartShuffle");
