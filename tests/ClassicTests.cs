@@ -7,7 +7,7 @@ public class ClassicTests
 {
     static readonly string[] Menu = { "[Classic Mode]", "[Insane Mode]" };
 
-    #region Jobs
+    #region Modes and screens
     [Fact]
     public void StartOpensTheMenuWithMusicAndSignsIn()
     {
